@@ -13,7 +13,7 @@ public class ButterflyTexture : MonoBehaviour
 
     void Start()
     {
-        renderer.material.SetTexture("", textures[0]);
+        renderer.material.SetTexture("_MainTex", textures[0]);
     }
     void OnGUI()
     {
@@ -29,7 +29,7 @@ public class ButterflyTexture : MonoBehaviour
         // the swap happens once per fade-in.
         if (alpha > 0.99f)
         {
-            renderer.material.SetTexture("", textures[1]);
+            renderer.material.SetTexture("_MainTex", textures[1]);
             BeginFade(-1);
         }
 

@@ -25,10 +25,6 @@ public class FillColor : MonoBehaviour {
     {
         if (fill && !full)
         {
-            GetComponent<SpriteRenderer>().color = new Color(origColor.r,
-                                                origColor.g,
-                                                origColor.b,
-                                                alpha);
             alpha += fadeSpeed * Time.deltaTime;
             alpha = Mathf.Clamp01(alpha);
             // Fading stops once alpha reaches the authored alpha, even if that is below 1.
@@ -37,6 +33,10 @@ public class FillColor : MonoBehaviour {
                 alpha = finalAlpha;
                 full = true;
             }
+            GetComponent<SpriteRenderer>().color = new Color(origColor.r,
+                                                origColor.g,
+                                                origColor.b,
+                                                alpha);
         }
 
 
