@@ -66,14 +66,7 @@ public static class Levels
     {
         Fold(Page(3, "Scene2", "Scene6", 2f, 1.5f, 1f));
         Fill("Fill", 1f);
-        ButterflyFollowPath butterfly = PathButterfly("Butterfly", -4f).AddComponent<ButterflyFollowPath>();
-        butterfly.flytime = 2;
-        butterfly.hasFill = true;
-        butterfly.colorButterfly = true;
-        butterfly.myTexture = Blank("butterfly-coloured", 64, 64);
-        butterfly.characterScale = 0.2f;
-        butterfly.sameAsLastiTweenNodeFirstPath = Path("firstPath", new Vector3(-2f, 1f, -5f), new Vector3(0f, 2f, -6f));
-        butterfly.sameAsLastiTweenNodeSecondPath = Path("secondPath", new Vector3(1f, 1f, -6f), new Vector3(2f, 0.5f, -7f));
+        FollowPathButterfly().hasFill = true;
     }
 
     static void Scene6()
@@ -86,10 +79,7 @@ public static class Levels
         butterfly.characterScale = 0.2f;
         butterfly.colorButterfly = true;
         butterfly.myTexture = Blank("butterfly-coloured", 64, 64);
-        butterfly.sameAsLastiTweenNodeInPath = new Vector3[] {
-            Path("firstPath", new Vector3(1f, 1f, -5f)), Path("secondPath", new Vector3(2f, 1f, -5f)),
-            Path("thirdPath", new Vector3(3f, 1f, -5f)), Path("fourthPath", new Vector3(3f, 2f, -5f)),
-            Path("fifthPath", new Vector3(2f, 2f, -5f)), Path("sixthPath", new Vector3(1f, 2f, -6f)) };
+        butterfly.sameAsLastiTweenNodeInPath = Stops(new Vector3(2f, 2f, -5f), new Vector3(1f, 2f, -6f));
     }
 
     static void Scene14()
@@ -111,10 +101,7 @@ public static class Levels
         butterfly.flytime = new float[] { 1f, 1f, 1f, 1f, 1f };
         butterfly.characterScale = 0.2f;
         butterfly.myTexture = Blank("s2-coloured", 64, 64);
-        butterfly.sameAsLastiTweenNodeInPath = new Vector3[] {
-            Path("firstPath", new Vector3(1f, 1f, -5f)), Path("secondPath", new Vector3(2f, 1f, -5f)),
-            Path("thirdPath", new Vector3(3f, 1f, -5f)), Path("fourthPath", new Vector3(3f, 2f, -5f)),
-            Path("fifthPath", new Vector3(2f, 2f, -6f)) };
+        butterfly.sameAsLastiTweenNodeInPath = Stops(new Vector3(2f, 2f, -6f));
     }
 
     static void Scene19()
@@ -123,14 +110,8 @@ public static class Levels
         Fill("LightFromBox", 1f);
         Fill("LightAtCharacters", 1f);
         NewObject("Magic").AddComponent<MagicColor>();
-        ButterflyFollowPath butterfly = PathButterfly("Butterfly", -4f).AddComponent<ButterflyFollowPath>();
-        butterfly.flytime = 2;
+        ButterflyFollowPath butterfly = FollowPathButterfly();
         butterfly.lastScene = true;
-        butterfly.colorButterfly = true;
-        butterfly.myTexture = Blank("butterfly-coloured", 64, 64);
-        butterfly.characterScale = 0.2f;
-        butterfly.sameAsLastiTweenNodeFirstPath = Path("firstPath", new Vector3(-2f, 1f, -5f), new Vector3(0f, 2f, -6f));
-        butterfly.sameAsLastiTweenNodeSecondPath = Path("secondPath", new Vector3(1f, 1f, -6f), new Vector3(2f, 0.5f, -7f));
         butterfly.sameAsLastiTweenNodeLastPath = Path("lastPath", new Vector3(4f, 3f, -8f), new Vector3(6f, 5f, -9f));
     }
 
@@ -266,6 +247,34 @@ public static class Levels
         NewObject(name + "-body", x, 0f, -5f, butterfly).AddComponent<MeshRenderer>().gameObject.AddComponent<CrossFade>();
         NewObject(name + "-wings", x, 0f, -5f, butterfly).AddComponent<SkinnedMeshRenderer>().gameObject.AddComponent<CrossFade>();
         return butterfly;
+    }
+
+    /// <summary>The path butterfly of Scene3 and Scene19: it flies firstPath and secondPath and recolours itself.</summary>
+    static ButterflyFollowPath FollowPathButterfly()
+    {
+        ButterflyFollowPath butterfly = PathButterfly("Butterfly", -4f).AddComponent<ButterflyFollowPath>();
+        butterfly.flytime = 2;
+        butterfly.colorButterfly = true;
+        butterfly.myTexture = Blank("butterfly-coloured", 64, 64);
+        butterfly.characterScale = 0.2f;
+        butterfly.sameAsLastiTweenNodeFirstPath = Path("firstPath", new Vector3(-2f, 1f, -5f), new Vector3(0f, 2f, -6f));
+        butterfly.sameAsLastiTweenNodeSecondPath = Path("secondPath", new Vector3(1f, 1f, -6f), new Vector3(2f, 0.5f, -7f));
+        return butterfly;
+    }
+
+    /// <summary>
+    /// The stops of Scene6's and Scene14's butterflies: four shared ones, then the given ones, each
+    /// the one node of its path (firstPath onwards).
+    /// </summary>
+    static Vector3[] Stops(params Vector3[] last)
+    {
+        string[] names = { "firstPath", "secondPath", "thirdPath", "fourthPath", "fifthPath", "sixthPath" };
+        Vector3[] stops = new Vector3[4 + last.Length];
+        new[] { new Vector3(1f, 1f, -5f), new Vector3(2f, 1f, -5f), new Vector3(3f, 1f, -5f), new Vector3(3f, 2f, -5f) }.CopyTo(stops, 0);
+        last.CopyTo(stops, 4);
+        for (int i = 0; i < stops.Length; i++)
+            Path(names[i], stops[i]);
+        return stops;
     }
 
     /// <summary>An iTweenPath; returns its last node, which the butterfly scripts compare with.</summary>

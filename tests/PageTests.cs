@@ -50,7 +50,7 @@ public class PageTests : BookTest
         Load("Scene2");
         Run(5f);
         Assert.True(Heard("[audio] Main Camera plays page2-norsk-1"));
-        Assert.Equal(1, Engine.Log.FindAll(line => line.StartsWith("[audio] Main Camera")).Count);
+        Assert.Single(Engine.Log.FindAll(line => line.StartsWith("[audio] Main Camera")));
         SharedConstants.SetVoice(false);
         Load("Scene3");
         Run(6f);
