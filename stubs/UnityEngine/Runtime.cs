@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -214,9 +215,9 @@ namespace UnityEngine
             {
                 b.Send(method);
             }
-            catch (Exception e)
+            catch (TargetInvocationException e)
             {
-                Print("[error] " + b.GetType().Name + "." + method + ": " + e.Message);
+                Print("[error] " + b.GetType().Name + "." + method + ": " + e.InnerException.Message);
             }
         }
     }
