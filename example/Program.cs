@@ -27,8 +27,8 @@ public static class Program
                 case "click":
                     Engine.Click(Number(words[1]), Number(words[2]));
                     break;
-                case "key":
-                    Engine.PressKey(Enum.Parse<KeyCode>(rest));
+                case "key" when Enum.TryParse(rest, out KeyCode key):
+                    Engine.PressKey(key);
                     break;
                 case "tap":
                     Engine.Tap(GameObject.Find(rest));
@@ -83,6 +83,10 @@ public static class Program
         }
         if (go.GetComponent<Fading>() != null)
             shown += ", cover alpha " + Engine.DrawnAlpha(go.GetComponent<Fading>().fadingTexture).ToString("F2");
+        if (go.GetComponent<RectTransform>() != null)
+            shown += ", size " + go.GetComponent<RectTransform>().sizeDelta.x.ToString("F0") + "x" + go.GetComponent<RectTransform>().sizeDelta.y.ToString("F0");
+        if (go.GetComponent<MegaMorph>() != null)
+            shown += ", morph " + (go.GetComponent<MegaMorph>().animate ? "animating" : "still") + " time " + go.GetComponent<MegaMorph>().animtime.ToString("F2");
         if (go.GetComponent<Camera>() != null)
             shown += ", field of view " + go.GetComponent<Camera>().fieldOfView.ToString("F1");
         if (go.GetComponent<Animation>() != null)
