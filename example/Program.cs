@@ -84,9 +84,15 @@ public static class Program
         if (go.GetComponent<Fading>() != null)
             shown += ", cover alpha " + Engine.DrawnAlpha(go.GetComponent<Fading>().fadingTexture).ToString("F2");
         if (go.GetComponent<RectTransform>() != null)
-            shown += ", size " + go.GetComponent<RectTransform>().sizeDelta.x.ToString("F0") + "x" + go.GetComponent<RectTransform>().sizeDelta.y.ToString("F0");
+        {
+            Vector2 size = go.GetComponent<RectTransform>().sizeDelta;
+            shown += ", size " + size.x.ToString("F0") + "x" + size.y.ToString("F0");
+        }
         if (go.GetComponent<MegaMorph>() != null)
-            shown += ", morph " + (go.GetComponent<MegaMorph>().animate ? "animating" : "still") + " time " + go.GetComponent<MegaMorph>().animtime.ToString("F2");
+        {
+            MegaMorph morph = go.GetComponent<MegaMorph>();
+            shown += ", morph " + (morph.animate ? "animating" : "still") + " time " + morph.animtime.ToString("F2");
+        }
         if (go.GetComponent<Camera>() != null)
             shown += ", field of view " + go.GetComponent<Camera>().fieldOfView.ToString("F1");
         if (go.GetComponent<Animation>() != null)

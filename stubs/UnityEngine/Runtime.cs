@@ -171,8 +171,7 @@ namespace UnityEngine
                     invokes.Remove(call);
                 else
                     call.due += call.repeatRate;
-                if (!call.target.destroyed)
-                    Send(call.target, call.method);
+                Send(call.target, call.method);
             }
             GUI.drawn.Clear();
             foreach (MonoBehaviour b in Live())
