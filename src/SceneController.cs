@@ -36,7 +36,7 @@ public class SceneController : MonoBehaviour
 		scenes[currentScene].transform.position = Vector3.MoveTowards(scenes[currentScene].transform.position, currentScenePos, step);
 
 		//debug add below here to skip routing in the game
-		if (Input.GetKeyDown(KeyCode.Backspace) && currentScene != 0) { // call previous scene
+		if (Input.GetKeyDown(KeyCode.Backspace) && currentScene != 0 && !IsInvoking("PreviousScene")) { // call previous scene
 			FadeToPreviousScene();
 		}
 		if (Input.GetKeyDown(KeyCode.Space) && currentScene != scenes.Length - 1) 
@@ -86,6 +86,7 @@ public class SceneController : MonoBehaviour
 		}
 		scenes[currentScene].transform.position = currentScenePos;
 		currentSceneController = currentScene;
+		Camera.main.GetComponent<Fading>().BeginFade(-1);
 	}
 
 	public void FadeToPreviousScene ()

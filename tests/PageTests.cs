@@ -166,6 +166,14 @@ public class PageTests : BookTest
         Run(0.2f);
         Assert.Equal(2, SceneController.currentScene);
         Assert.Equal(0f, scenes[2].position.z);
+        Run(1.1f);
+        Assert.Equal(0f, Cover());
+        Key(KeyCode.Backspace);
+        Run(0.6f);
+        Key(KeyCode.Backspace);
+        Key(KeyCode.Backspace);
+        Run(0.6f);
+        Assert.Equal(0, SceneController.currentScene);
     }
 
     [Fact]

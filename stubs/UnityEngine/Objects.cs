@@ -124,6 +124,11 @@ namespace UnityEngine
             Engine.invokes.RemoveAll(call => call.target == this);
         }
 
+        public bool IsInvoking(string methodName)
+        {
+            return Engine.invokes.Any(call => call.target == this && call.method == methodName);
+        }
+
         /// <summary>Calls the method of that name, private ones included, if the script has it.</summary>
         internal void Send(string methodName)
         {
