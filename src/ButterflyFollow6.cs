@@ -97,14 +97,13 @@ public class ButterflyFollow6 : MonoBehaviour {
     }
 	
 	/// <summary>
-	/// Compares absolute coordinate values summed over x, y and z; a total under 0.02 counts as
-	/// arrived. Because signs are dropped, (1,0,0) and (-1,0,0) also match.
+	/// Sums the differences over x, y and z; a total under 0.02 counts as arrived.
 	/// </summary>
 	bool DestinationReached(Vector3 v, Vector3 u) {
 		float distance = 1f;
-		distance = Mathf.Abs(Mathf.Abs(v.x) - Mathf.Abs(u.x)) + 
-					Mathf.Abs(Mathf.Abs(v.y) - Mathf.Abs(u.y)) + 
-					Mathf.Abs(Mathf.Abs(v.z) - Mathf.Abs(u.z)); 
+		distance = Mathf.Abs(v.x - u.x) + 
+					Mathf.Abs(v.y - u.y) + 
+					Mathf.Abs(v.z - u.z); 
 		if (Mathf.Abs(distance) < 0.02f) {
 			return true;
 		} else {

@@ -112,9 +112,9 @@ public class ButterflyFollowPath : MonoBehaviour {
 	
 	bool DestinationReached(Vector3 v, Vector3 u) {
 		float distance = 1f;
-		distance = Mathf.Abs(Mathf.Abs(v.x) - Mathf.Abs(u.x)) + 
-					Mathf.Abs(Mathf.Abs(v.y) - Mathf.Abs(u.y)) + 
-					Mathf.Abs(Mathf.Abs(v.z) - Mathf.Abs(u.z)); 
+		distance = Mathf.Abs(v.x - u.x) + 
+					Mathf.Abs(v.y - u.y) + 
+					Mathf.Abs(v.z - u.z); 
 		if (Mathf.Abs(distance) < 0.02f) {
 			return true;
 		} else {

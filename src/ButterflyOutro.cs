@@ -32,9 +32,9 @@ public class ButterflyOutro : MonoBehaviour {
 	
 	bool DestinationReached(Vector3 v, Vector3 u) {
 		float distance = 1f;
-		distance = Mathf.Abs(Mathf.Abs(v.x) - Mathf.Abs(u.x)) + 
-					Mathf.Abs(Mathf.Abs(v.y) - Mathf.Abs(u.y)) + 
-					Mathf.Abs(Mathf.Abs(v.z) - Mathf.Abs(u.z)); 
+		distance = Mathf.Abs(v.x - u.x) + 
+					Mathf.Abs(v.y - u.y) + 
+					Mathf.Abs(v.z - u.z); 
 		// The tolerance here is 0.05, wider than the 0.02 used in the scene butterflies.
 		if (Mathf.Abs(distance) < 0.05f) {
 			return true;

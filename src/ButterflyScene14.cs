@@ -78,9 +78,9 @@ public class ButterflyScene14 : MonoBehaviour {
 	
 	bool DestinationReached(Vector3 v, Vector3 u) {
 		float distance = 1f;
-		distance = Mathf.Abs(Mathf.Abs(v.x) - Mathf.Abs(u.x)) + 
-					Mathf.Abs(Mathf.Abs(v.y) - Mathf.Abs(u.y)) + 
-					Mathf.Abs(Mathf.Abs(v.z) - Mathf.Abs(u.z)); 
+		distance = Mathf.Abs(v.x - u.x) + 
+					Mathf.Abs(v.y - u.y) + 
+					Mathf.Abs(v.z - u.z); 
 		if (Mathf.Abs(distance) < 0.02f) {
 			return true;
 		} else {
@@ -118,8 +118,7 @@ public class ButterflyScene14 : MonoBehaviour {
 		foreach (AudioClip clip in audioClips) {
 			voiceLength += clip.length;
 		}
-		// Each float flytime is cast to int here, so fractions are dropped: 2.7 subtracts only 2.
-		foreach (int time in flytime) {
+		foreach (float time in flytime) {
 			voiceLength -= time;
 		}
 		if (audioClips.Length == 2) {

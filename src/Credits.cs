@@ -45,9 +45,9 @@ public class Credits : MonoBehaviour
     bool DestinationReached(Vector3 v, Vector3 u)
     {
         float dist = 1;
-        // Sums per-axis differences of absolute coordinates. For example, (1,2,0) against
+        // Sums per-axis differences of the coordinates. For example, (1,2,0) against
         // (1.02,2.01,0) gives 0.03, which is under the 0.05 limit.
-        dist = Mathf.Abs(Mathf.Abs(v.x) - Mathf.Abs(u.x)) + Mathf.Abs(Mathf.Abs(v.y) - Mathf.Abs(u.y)) + Mathf.Abs(Mathf.Abs(v.z) - Mathf.Abs(u.z));
+        dist = Mathf.Abs(v.x - u.x) + Mathf.Abs(v.y - u.y) + Mathf.Abs(v.z - u.z);
         if(Mathf.Abs(dist) < 0.05f)
         {
             return true;

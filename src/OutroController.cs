@@ -104,11 +104,9 @@ public class OutroController : MonoBehaviour
     bool DestinationReached(Vector3 v, Vector3 u)
     {
         float disX = 1.0f;
-        // Compares absolute coordinates, so mirrored positions such as x = 2 and x = -2 count as
-        // equal.
-        disX = Mathf.Abs(Mathf.Abs(v.x) - Mathf.Abs(u.x))
-                    + Mathf.Abs(Mathf.Abs(v.y) - Mathf.Abs(u.y))
-                    + Mathf.Abs(Mathf.Abs(v.z) - Mathf.Abs(u.z));
+        disX = Mathf.Abs(v.x - u.x)
+                    + Mathf.Abs(v.y - u.y)
+                    + Mathf.Abs(v.z - u.z);
 
         if (Mathf.Abs(disX) < 0.05f)
         {//destination reached
