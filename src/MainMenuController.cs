@@ -69,10 +69,10 @@ public class MainMenuController : MonoBehaviour {
   
         // Example: on a 1024x768 screen both ratios are 0.5 before the inset, so a 2048x1536
         // layout fills the screen.
-        horizRatio = (float)Screen.width / MainMenuController.screenWidth;
+        horizRatio = Screen.width / MainMenuController.screenWidth;
         // Vertical scale also divides by 1 + AspectUtility.inset, shrinking the layout to leave
         // room for that inset.
-        vertRatio = (float)Screen.height / MainMenuController.screenHeight / (1f + AspectUtility.inset);
+        vertRatio = Screen.height / MainMenuController.screenHeight / (1f + AspectUtility.inset);
 
         mVector.Set(horizRatio, vertRatio, 1.0f);
 

@@ -24,8 +24,8 @@ public class inGameHUD : MonoBehaviour {
     void OnGUI()
     {
         // Same 2048x1536 scaling as the main menu, so HUD rects use the design resolution.
-        horizRatio = (float)Screen.width / inGameHUD.screenWidth;
-        vertRatio = (float)Screen.height / inGameHUD.screenHeight / (1f + AspectUtility.inset);
+        horizRatio = Screen.width / inGameHUD.screenWidth;
+        vertRatio = Screen.height / inGameHUD.screenHeight / (1f + AspectUtility.inset);
 
         mVector.Set(horizRatio, vertRatio, 1.0f);
 
