@@ -103,12 +103,12 @@ public class OutroController : MonoBehaviour
 
     bool DestinationReached(Vector3 v, Vector3 u)
     {
-        float disX = 1.0f;
-        disX = Mathf.Abs(v.x - u.x)
+        float distance = 1.0f;
+        distance = Mathf.Abs(v.x - u.x)
                     + Mathf.Abs(v.y - u.y)
                     + Mathf.Abs(v.z - u.z);
 
-        if (Mathf.Abs(disX) < 0.05f)
+        if (Mathf.Abs(distance) < 0.05f)
         {//destination reached
             return true;
         }
