@@ -45,7 +45,7 @@ public class FadeMusic : MonoBehaviour
     }
 
     /// <summary>
-    /// Direction 1 starts from silence. Any other value starts from 0.1.
+    /// Direction 1 starts from silence. Any other value starts from maxVolume.
     /// </summary>
     public void BeginFade(int direction)
     {
@@ -54,7 +54,7 @@ public class FadeMusic : MonoBehaviour
             volume = 0f;
         } else
         {
-            volume = 0.1f;
+            volume = maxVolume;
         }
 
 
